@@ -6,15 +6,10 @@ namespace com.aldalin.neofiscaldriver.DeviceDrivers.Drivers.Printers.MULEX.P80A
     using com.aldalin.neofiscal.Commons.Validation.Assertions.Assertors;
     using com.aldalin.neofiscal.Commons.Validation.Exceptions;
     using com.aldalin.neofiscal.Commons.Helpers;
-    using Containers;
     using DeviceDrivers.Helpers;
-    using DeviceDrivers.Serializers;
-    using DeviceDrivers.Validators;
     using Encodings;
     using Enums;
     using Exceptions;
-    using Extensions;
-    using Requests;
     using Responses;
     using System;
     using System.Collections;
@@ -22,9 +17,7 @@ namespace com.aldalin.neofiscaldriver.DeviceDrivers.Drivers.Printers.MULEX.P80A
     using ApplicationCommons.Extensions.ByteArray;
     using System.Linq;
     using System.Text;
-    using neoFiscal;
     using ApplicationCommons.Helpers;
-    using com.aldalin.neofiscal.Commons.Helpers.CommonObjects;
     using com.aldalin.neofiscaldriver.DeviceDrivers.Drivers.Printers.MULEX.P80A.Exceptions;
     using com.aldalin.neofiscaldriver.DeviceDrivers.Drivers.Printers.MULEX.P80A.Responses.Statuses;
     #endregion
@@ -58,6 +51,14 @@ namespace com.aldalin.neofiscaldriver.DeviceDrivers.Drivers.Printers.MULEX.P80A
         #endregion
 
         #region Constructors
+
+        /// <summary>
+        /// Registers the Windows code pages (1251, 866 and others) that Buffer(int, String) looks up.
+        /// </summary>
+        static MulexP80ADeviceDriver()
+        {
+            Encoding.RegisterProvider(CodePagesEncodingProvider.Instance);
+        }
 
         /// <summary>
         /// Конструктор
