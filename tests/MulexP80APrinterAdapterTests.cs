@@ -14,8 +14,6 @@ namespace MulexP80A.Tests
 {
     public class MulexP80APrinterAdapterTests
     {
-        private const String Setup = "1B 40 1C 2E 1D 57 FF FF 1D 50 00 00 1B 20 00 1D 4C 00 00 1B 33 1E 1B 61 00 1B 74 35 1B 52 00";
-
         private static MulexP80APrinterAdapter Start(RecordingProtocolImplementation device, Boolean use80mmPaper = true)
         {
             return new MulexP80APrinterAdapter(device, new MulexP80APrinterAdapterConfiguration() { Use80mmPaper = use80mmPaper });
@@ -26,7 +24,8 @@ namespace MulexP80A.Tests
         {
             RecordingProtocolImplementation device = new RecordingProtocolImplementation(0x12);
             Start(device);
-            Assert.Equal("10 04 01 " + Setup + " 1B 4D 00 1D 68 4C 1D 77 02 1D 66 00 1D 48 00 1B 42 01 01", device.SentSince(0));
+            Assert.Equal("10 04 01 1B 40 1C 2E 1D 57 FF FF 1D 50 00 00 1B 20 00 1D 4C 00 00 1B 33 1E 1B 61 00 1B 74 35 1B 52 00 1B 4D 00 "
+                + "1D 68 4C 1D 77 02 1D 66 00 1D 48 00 1B 42 01 01", device.SentSince(0));
 
             RecordingProtocolImplementation narrow = new RecordingProtocolImplementation(0x12);
             Start(narrow, false);
