@@ -646,11 +646,12 @@ namespace com.aldalin.neofiscaldriver.DeviceDrivers.Drivers.Printers.MULEX.P80A
                           null, // не проверяется
                           false); // зафиксирован ON
 
-            // Either bit 5 or bit 6 set counts as paper out, so both sensor bits are folded into
-            // one flag.
+            // Either bit 5 or bit 6 set counts as paper out, and either bit 2 or bit 3 as paper near
+            // its end.
             return new MulexP80ARealTimePaperStatus()
                        {
-                           PaperOut = bitArray[5] || bitArray[6]
+                           PaperOut = bitArray[5] || bitArray[6],
+                           PaperNearEnd = bitArray[2] || bitArray[3]
                        };
         }
 

@@ -203,7 +203,7 @@ namespace com.aldalin.neofiscaldriver.DeviceDrivers.Drivers.Printers.MULEX.P80A
         {
             get
             {
-                return CurrentPaperStatus != null && CurrentPaperStatus.PaperOut;
+                return CurrentPaperStatus != null && CurrentPaperStatus.PaperNearEnd;
             }
         }
 

@@ -98,11 +98,14 @@ namespace com.aldalin.neofiscaldriver.DeviceDrivers.Drivers.Printers.MULEX.P80A
             return (byte)value;
         }
         /// <summary>
-        /// Disposing touches SerialPort, which opens the port first if it was never used.
+        /// Disposes the port only if it was opened; a port never used is not opened for it.
         /// </summary>
         public virtual void Dispose()
         {
-            SerialPort.Dispose();
+            if (SerialPortCache.HasValue)
+            {
+                SerialPort.Dispose();
+            }
         }
         #endregion
     }

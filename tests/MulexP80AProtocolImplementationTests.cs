@@ -49,6 +49,7 @@ namespace MulexP80A.Tests
                 Assert.Throws<MulexP80ADriverException>(() => new MulexP80APrinterAdapter(protocol, configuration));
             }
             Assert.False(File.Exists(path));
+            Open(path).Dispose();
         }
     }
 }

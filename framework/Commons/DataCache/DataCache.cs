@@ -29,6 +29,17 @@ namespace com.aldalin.neofiscal.Commons.DataCache
                 return value;
             }
         }
+
+        /// <summary>
+        /// Whether the factory has made a value yet, without making one.
+        /// </summary>
+        public Boolean HasValue
+        {
+            get
+            {
+                return hasValue;
+            }
+        }
         #endregion
 
         #region Конструкторы

@@ -3,11 +3,17 @@ using System;
 namespace com.aldalin.neofiscaldriver.DeviceDrivers.Drivers.Printers.MULEX.P80A.Responses.Statuses
 {
     /// <summary>
-    /// The adapter uses this one flag for both PaperOut and PaperNearEnd.
+    /// Paper flags read by the adapter for PaperOut and PaperNearEnd.
     /// </summary>
     public class MulexP80ARealTimePaperStatus
     {
         public Boolean PaperOut
+        {
+            get;
+            set;
+        }
+
+        public Boolean PaperNearEnd
         {
             get;
             set;
