@@ -341,9 +341,9 @@ namespace com.aldalin.neofiscaldriver.DeviceDrivers.Drivers.Printers.MULEX.P80A
         {
             // The data length is sent as two bytes, low first. For example, 300 bytes give pL = 44
             // and pH = 1.
-            var countBarsL = data.Length;
-            var pL = (byte)(countBarsL % 256);
-            var pH = (byte)(countBarsL / 256);
+            var dataLength = data.Length;
+            var pL = (byte)(dataLength % 256);
+            var pH = (byte)(dataLength / 256);
 
             ProtocolImplementation.SendCommand(new byte[] { 0x1B, 0x5A, m, n, k, pL, pH }
                 .Concat(data)
