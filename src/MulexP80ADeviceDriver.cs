@@ -18,7 +18,6 @@ namespace com.aldalin.neofiscaldriver.DeviceDrivers.Drivers.Printers.MULEX.P80A
     using System.Linq;
     using System.Text;
     using ApplicationCommons.Helpers;
-    using com.aldalin.neofiscaldriver.DeviceDrivers.Drivers.Printers.MULEX.P80A.Exceptions;
     using com.aldalin.neofiscaldriver.DeviceDrivers.Drivers.Printers.MULEX.P80A.Responses.Statuses;
     #endregion
 
